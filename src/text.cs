@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class text : MonoBehaviour
+{
+    public GameObject txt;
+    /// <summary>
+    /// Shows a hint only while the player is inside the trigger.
+    /// </summary>
+    void Start()
+    {
+        txt.SetActive(false);
+    }
+    void OnTriggerEnter(Collider other)
+    {
+        txt.SetActive(true);
+    }
+    void OnTriggerExit(Collider other)
+    {
+        txt.SetActive(false);
+    }
+}
