@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class arriere : MonoBehaviour
 {
+    private HashSet<Collider> murs = new HashSet<Collider>();
     /// <summary>
     /// Blocks backward movement while touching a visible collider.
     /// </summary>
@@ -9,12 +11,14 @@ public class arriere : MonoBehaviour
     {
         if (other.GetComponent<Renderer>().enabled)
         {
+            murs.Add(other);
             perso.arriere=false;
         }
     }
     void OnTriggerExit(Collider other)
     {
-            // Any exit clears the block, even if another wall is still touched.
-            perso.arriere=true;   
+            // The block lifts once no wall is touched any more.
+            murs.Remove(other);
+            perso.arriere=murs.Count==0;
     }
 }

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class droite : MonoBehaviour
 {
+    private HashSet<Collider> murs = new HashSet<Collider>();
     /// <summary>
     /// Blocks moving right while touching a visible collider.
     /// </summary>
@@ -9,11 +11,13 @@ public class droite : MonoBehaviour
     {
         if (other.GetComponent<Renderer>().enabled)
         {
+            murs.Add(other);
             perso.droite=false;
         } 
     }
     void OnTriggerExit(Collider other)
     {
-            perso.droite=true;
+            murs.Remove(other);
+            perso.droite=murs.Count==0;
     }
 }

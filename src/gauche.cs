@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 public class gauche : MonoBehaviour
 {
+    private HashSet<Collider> murs = new HashSet<Collider>();
     /// <summary>
     /// Blocks moving left while touching a visible collider.
     /// </summary>
@@ -9,11 +11,13 @@ public class gauche : MonoBehaviour
     {
         if (other.GetComponent<Renderer>().enabled)
         {
+            murs.Add(other);
             perso.gauche=false;
         }
     }
     void OnTriggerExit(Collider other)
     {
-            perso.gauche=true;
+            murs.Remove(other);
+            perso.gauche=murs.Count==0;
     }
 }

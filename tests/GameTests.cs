@@ -103,6 +103,8 @@ public class GameTests
         var blocked = Run("press Z 10", "press S 10", "press Q 10", "press D 10");
         Assert.StartsWith(spawn, blocked);
         Assert.Contains("avant=False arriere=False droite=False gauche=False", blocked);
+        foreach (var sensor in new[] { "avant", "arriere", "droite", "gauche" })
+            Assert.Contains(sensor + "=False", Run($"enter {sensor} porte", $"exit {sensor} porte", $"enter {sensor} vitre", $"exit {sensor} vitre"));
         Assert.Contains("avant=True arriere=True droite=True gauche=True",
             Run("exit avant mur", "exit arriere mur", "exit droite mur", "exit gauche mur"));
         foreach (var name in "vitre blockvert1 blockquidisparet trou levier1 levier2 levier3 levier4 levier5 levier6 levier7 clef".Split(' '))
