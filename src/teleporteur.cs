@@ -1,5 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// Teleports the player; the destination teleporter is turned off so the player does not bounce
+/// straight back.
+/// </summary>
 public class teleporteur : MonoBehaviour
 {
     public teleporteur TParrive;
@@ -7,10 +11,6 @@ public class teleporteur : MonoBehaviour
     public Vector3 pointArrive;
     public GameObject perso;
     
-    /// <summary>
-    /// Teleports the player; the destination teleporter is turned off so the player does not bounce
-    /// straight back.
-    /// </summary>
     void Start()
     {
         actif=true;

@@ -1,11 +1,11 @@
 using UnityEngine;
 
+/// <summary>
+/// Shows a hint only while the player is inside the trigger.
+/// </summary>
 public class text : MonoBehaviour
 {
     public GameObject txt;
-    /// <summary>
-    /// Shows a hint only while the player is inside the trigger.
-    /// </summary>
     void Start()
     {
         txt.SetActive(false);
